@@ -5,7 +5,7 @@ using Xunit;
 /// One test a job: each loads its scene through the example's scene code, plays as a player would
 /// and reads the result off the scripts' objects.
 /// </summary>
-public class JobTests {
+public class JobTests : IDisposable {
 
 	readonly string prefs = Path.GetTempFileName();
 
@@ -13,6 +13,8 @@ public class JobTests {
 		Scenes.Setup(prefs);
 		Input.mouseButton = false;
 	}
+
+	public void Dispose() => File.Delete(prefs);
 
 	static void Run(int frames) {
 		for (int i = 0; i < frames; i++) {
