@@ -99,10 +99,8 @@ public class Alien : MonoBehaviour {
 			}
 		}
 
-		Vector3 pos = transform.position;
-
 		//if the alien is trying to move out of bounds, make it drop a row instead
-		if (pos.x >= 5.5 || transform.position.x <= -5.5) {
+		if (transform.position.x >= 5.5 || transform.position.x <= -5.5) {
 			mover.GetComponent<AlienMovement>().drop();
 		}
 	}
@@ -110,7 +108,7 @@ public class Alien : MonoBehaviour {
 	//Instantiate a shot that moves downwards
 	public void shootHer(){
 		if (canIShoot == true) {
-			GameObject theShot = (GameObject) Instantiate(Shot, new Vector2(transform.position.x , transform.position.y - 1), transform.rotation);	
+			Instantiate(Shot, new Vector2(transform.position.x , transform.position.y - 1), transform.rotation);
 		}
 	}
 }

@@ -67,7 +67,7 @@ public class BallMove : MonoBehaviour {
 		//If the ball goes out of bounds, the game is over.
 		if (transform.position.y <= -5 && directionH < 0) {
 			if(once == true){
-				GameObject o = (GameObject) Instantiate(gameOver, new Vector2(0 , 0), transform.rotation);
+				Instantiate(gameOver, new Vector2(0 , 0), transform.rotation);
 				once = false;
 				Destroy(gameObject);
 			}

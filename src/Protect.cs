@@ -23,7 +23,7 @@ public class Protect : MonoBehaviour {
 	void OnCollisionEnter2D(Collision2D coll){
 		if (coll.gameObject.tag == "Ball") {
 			if(once == true){
-				GameObject o = (GameObject) Instantiate(gameOver, new Vector2(0 , 0), transform.rotation);
+				Instantiate(gameOver, new Vector2(0 , 0), transform.rotation);
 				once = false;
 			}
 		}
@@ -56,9 +56,9 @@ public class Protect : MonoBehaviour {
 		//Because I want it to spawn when it can spawn
 		if (GameObject.Find ("Space Invaders(Clone)") == null) {
 			if (spawn == true) {
-				GameObject i = (GameObject)Instantiate (newSpace, new Vector2 (0, 15), transform.rotation);
-				GameObject m = (GameObject)Instantiate (newWalls, new Vector2 (0, -6), transform.rotation);
-				GameObject k = (GameObject)Instantiate (newWalls, new Vector2 (0, -6.4f), transform.rotation);
+				Instantiate (newSpace, new Vector2 (0, 15), transform.rotation);
+				Instantiate (newWalls, new Vector2 (0, -6), transform.rotation);
+				Instantiate (newWalls, new Vector2 (0, -6.4f), transform.rotation);
 				spawn = false;
 		
 				//if it has a speed, then reduce amount of time between moves

@@ -62,10 +62,8 @@ public class ShotMove : MonoBehaviour {
 			directionH = 7;
 		}
 
-		Vector3 pos = transform.position;
-
 		//All these if's for destroying self at the correct time
-		if(pos.y >= height){
+		if(transform.position.y >= height){
 			Destroy(gameObject);
 		}
 		// Removes shots past the vertical limit in either direction.

@@ -19,7 +19,7 @@ public class Spawn : MonoBehaviour {
 		//Instantiates the shot that moves downwards
 		if (GameObject.Find ("Block") == null) {
 			if (ballPos.y < 2 || ballPos.y > 4) {
-			GameObject i = (GameObject)Instantiate (Shot, transform.position, transform.rotation);
+			Instantiate (Shot, transform.position, transform.rotation);
 			}
 		}
 	}
