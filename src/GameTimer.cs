@@ -24,7 +24,7 @@ public class GameTimer : MonoBehaviour {
 		seconds = Mathf.Floor (timer);
 
 		//text
-		txt.text = string.Empty + seconds;
+		txt.text = "" + seconds;
 	}
 
 	//return for menu

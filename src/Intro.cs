@@ -15,7 +15,7 @@ public class Intro : MonoBehaviour {
 	void Update () {
 		timer = Time.timeSinceLevelLoad;
 		seconds = Mathf.Floor (timer);
-		Debug.Log (string.Empty + seconds);
+		Debug.Log ("" + seconds);
 
 		//Timer that determines on switching scenes.
 		if (seconds > 2) {

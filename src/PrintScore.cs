@@ -21,6 +21,6 @@ public class PrintScore : MonoBehaviour {
 
 		//Store score from object
 		score = scoreP.GetComponent<Score> ().returnScore ();
-		txt.text = string.Empty + score;
+		txt.text = "" + score;
 	}
 }
