@@ -14,7 +14,7 @@ public class AlienMovement : MonoBehaviour {
 	private bool move = false;
 	private float speed = 0.5f;
 	public float update = 1f;
-	private bool theball = true;
+	private bool canDrop = true;
 
 	// Use this for initialization
 	void Start () {
@@ -33,7 +33,7 @@ public class AlienMovement : MonoBehaviour {
 			//make an x increment and disable moving until no longer in threshold
 			x += speed;
 			move = false;
-			theball = true;	
+			canDrop = true;	
 		} else if (timer % update * 2 <= update){
 			//if not in threshold yet, set it to true for the one instance of move
 			move = true;
@@ -45,7 +45,7 @@ public class AlienMovement : MonoBehaviour {
 
 	//Drop a row
 	public void drop(){
-		if (theball == true) {
+		if (canDrop == true) {
 			// A grid whose y is exactly 6 only reverses direction and does not descend or speed
 			// up.
 			if (y != 6) {
@@ -58,7 +58,7 @@ public class AlienMovement : MonoBehaviour {
 				}
 			}
 			speed = -speed;
-			theball = false;
+			canDrop = false;
 		}
 	}
 }

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class BallMove : MonoBehaviour {
 
-	//For multiple devices, tracks how fast the ball should move per interval
-	private int ballSpeed;
+	//Counts the bounces since the ball last sped up
+	private int bounces;
 	//Tracks how many intervals exist in total, capped at 100.
 	private int scale;
 
@@ -73,24 +73,24 @@ public class BallMove : MonoBehaviour {
 			}
 		} else if (transform.position.y >= 5 && directionH > 0) {
 			directionH = -directionH;
-			ballSpeed++;
+			bounces++;
 			playSFX();
 		}
 
 		//Determine the direction on width
 		if (transform.position.x <= -screenWidth &&  directionV > 0) {
 			directionV = -directionV;
-			ballSpeed++;
+			bounces++;
 			playSFX();
 		} else if (transform.position.x >= screenWidth && directionV < 0){
 			directionV = -directionV;
-			ballSpeed++;
+			bounces++;
 			playSFX();
 
 		}
 
 		//Makes the ball faster after enough bounces, until the scale reaches 100
-		if ((ballSpeed % (scale + 5) == scale + 4) && (scale < 100)) {
+		if ((bounces % (scale + 5) == scale + 4) && (scale < 100)) {
 
 			if(directionH > 0){
 				directionH++;
@@ -104,7 +104,7 @@ public class BallMove : MonoBehaviour {
 				directionV--;
 			}
 
-			ballSpeed = 0;
+			bounces = 0;
 			scale+=10;
 		}
 
