@@ -2,14 +2,14 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job: each loads its scene through the example's scene code, plays as a player would
+/// Each test loads its scene through the example's scene code, plays as a player would
 /// and reads the result off the scripts' objects.
 /// </summary>
-public class JobTests : IDisposable {
+public class GameTests : IDisposable {
 
 	readonly string prefs = Path.GetTempFileName();
 
-	public JobTests() {
+	public GameTests() {
 		Scenes.Setup(prefs);
 		Input.mouseButton = false;
 	}
